@@ -30,7 +30,7 @@ namespace Fenvilin
         {
             if (RawKey.StartsWith("fenvilin{"))
             {
-                RawKey = RawKey.Substring(5);
+                RawKey = RawKey.Substring(9);
                 RawKey = RawKey.TrimEnd(new char[] { '}' });
             }
             // The grid is indexed [y][x] and rebuilt on every call, so cells marked as visited
