@@ -35,7 +35,7 @@ namespace Fenvilin
             }
             // The grid is indexed [y][x] and rebuilt on every call, so cells marked as visited
             // never carry over between checks.
-            char[][] key = {
+            char[][] maze = {
                 "*******************".ToCharArray(),
                 "*C...*...*...*....*".ToCharArray(),
                 "****.***.*.*.*.**.*".ToCharArray(),
@@ -73,10 +73,10 @@ namespace Fenvilin
 
                 // Each hex digit (0 to 15) gives two 2-bit moves, high pair first: 'b' = 11 gives
                 // 2 then 3, so right then left.
-                int[] nums = new int[] { num >> 2, num & 3 };
-                foreach (int n in nums)
+                int[] moves = new int[] { num >> 2, num & 3 };
+                foreach (int move in moves)
                 {
-                    switch (n)
+                    switch (move)
                     {
                         case 0: indexY++; break;
                         case 1: indexY--; break;
@@ -87,10 +87,10 @@ namespace Fenvilin
                     {
                         // Visited cells are overwritten with 'C', so stepping back onto one fails
                         // just like hitting a wall.
-                        switch (key[indexY][indexX])
+                        switch (maze[indexY][indexX])
                         {
                             case '.':
-                                key[indexY][indexX] = 'C'; break;
+                                maze[indexY][indexX] = 'C'; break;
                             case 'X':
                                 return true;
                             case '*': case 'C':
