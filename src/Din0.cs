@@ -31,7 +31,7 @@ namespace Fenvilin
             if (RawKey.StartsWith("fenvilin{"))
             {
                 RawKey = RawKey.Substring(9);
-                RawKey = RawKey.TrimEnd(new char[] { '}' });
+                RawKey = RawKey.TrimEnd('}');
             }
             // The grid is indexed [y][x] and rebuilt on every call, so cells marked as visited
             // never carry over between checks.
